@@ -435,14 +435,12 @@ public class LevelSetup : MonoBehaviour
 		// The aggravation term (ticks+sign) + abs(ticks+sign) is zero whenever the new tick count
 		// is zero or below, so only net-negative ticks add aggravation. Example with ticks 2, sign
 		// 1 and ramp 0.1: (3+3)*0.1 adds 0.6.
-		string setString = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) "ticks = ticks + " + sign) + ", latest_impact = '") + impact) + "', aggravation = aggravation + (ticks+") + sign) + "+abs(ticks+") + sign) + ")*(") + select) + "))");
+		string setString = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) "ticks = ticks + " + sign) + ", latest_impact = '") + impact) + "', aggravation = aggravation + ((ticks+") + sign) + "+abs(ticks+") + sign) + "))*(") + select) + "))");
 		db.BasicQuery("UPDATE relationships SET " + setString + " WHERE relationship_ID = " + relationship_ID, false);
 		
 		db.CloseDB();
 		Calculate_Favour(character_ID, aquaintance_ID);
-		// This returns false even after a successful update, so the result does not tell success
-		// from failure.
-		return false;
+		return true;
 	}
 
 	public virtual void Calculate_Favour(int character_ID, int aquaintance_ID)
