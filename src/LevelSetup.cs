@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
@@ -117,7 +118,7 @@ public class LevelSetup : MonoBehaviour
 		
 		bool test;
 		// Any returned row means the table exists.
-		if (!RuntimeServices.EqualityOperator(arr, new object[] {}))
+		if (arr.length > 0)
 		{
 			test = true;
 		}
@@ -338,7 +339,7 @@ public class LevelSetup : MonoBehaviour
 				
 				// Value order must match the opinions columns: opinion_ID, character_ID, topic,
 				// likes, dislikes, ramp, tolerance, enjoyment.
-				string insert = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) string.Empty + max_int) + ", ") + id) + ", '") + topic) + "', '") + likes) + "', '") + dislikes) + "', ") + ramp) + ", ") + tolerance) + ", ") + enjoyment) + string.Empty);
+				string insert = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) string.Empty + max_int) + ", ") + id) + ", '") + topic) + "', '") + likes) + "', '") + dislikes) + "', ") + ramp.ToString(CultureInfo.InvariantCulture)) + ", ") + tolerance) + ", ") + enjoyment) + string.Empty);
 				db.BasicQuery(((string) ((string) "INSERT INTO opinions VALUES (" + insert) + ")"), false);
 			}
 		}
@@ -418,6 +419,7 @@ public class LevelSetup : MonoBehaviour
 		else
 		{
 			Debug.Log("Not a valid impact");
+			db.CloseDB();
 			return false;
 		}
 		
@@ -435,7 +437,7 @@ public class LevelSetup : MonoBehaviour
 		// The aggravation term (ticks+sign) + abs(ticks+sign) is zero whenever the new tick count
 		// is zero or below, so only net-negative ticks add aggravation. Example with ticks 2, sign
 		// 1 and ramp 0.1: (3+3)*0.1 adds 0.6.
-		string setString = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) "ticks = ticks + " + sign) + ", latest_impact = '") + impact) + "', aggravation = aggravation + ((ticks+") + sign) + "+abs(ticks+") + sign) + "))*(") + select) + "))");
+		string setString = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) "ticks = ticks + " + sign.ToString(CultureInfo.InvariantCulture)) + ", latest_impact = '") + impact) + "', aggravation = aggravation + ((ticks+") + sign.ToString(CultureInfo.InvariantCulture)) + "+abs(ticks+") + sign.ToString(CultureInfo.InvariantCulture)) + "))*(") + select) + "))");
 		db.BasicQuery("UPDATE relationships SET " + setString + " WHERE relationship_ID = " + relationship_ID, false);
 		
 		db.CloseDB();

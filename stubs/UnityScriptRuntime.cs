@@ -7,29 +7,10 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		// Value equality; two collections (strings aside) are equal when their elements are.
+		// Value equality; a collection equals only itself.
 		public static bool EqualityOperator(object lhs, object rhs)
 		{
-			if (object.Equals(lhs, rhs))
-			{
-				return true;
-			}
-			IEnumerable left = lhs as IEnumerable;
-			IEnumerable right = rhs as IEnumerable;
-			if (left == null || right == null || lhs is string || rhs is string)
-			{
-				return false;
-			}
-			IEnumerator a = left.GetEnumerator();
-			IEnumerator b = right.GetEnumerator();
-			while (a.MoveNext())
-			{
-				if (!b.MoveNext() || !EqualityOperator(a.Current, b.Current))
-				{
-					return false;
-				}
-			}
-			return !b.MoveNext();
+			return object.Equals(lhs, rhs);
 		}
 
 		public static object Coerce(object value, Type toType)

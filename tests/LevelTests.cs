@@ -45,10 +45,12 @@ public class LevelTests : SceneTest
 	{
 		level.Start();
 		Rows("DROP TABLE relationships");
+		Assert.False(level.Check_Table("relationships"));
+		Assert.True(level.Check_Table("opinions"));
 		
 		level.Start();
 		
-		Assert.True(level.Check_Table("relationships"));
+		Assert.Single(Rows("SELECT name FROM sqlite_master WHERE name = 'relationships'"));
 		Assert.Equal(4, Count("characters"));
 		Assert.Equal(16, Count("opinions"));
 	}

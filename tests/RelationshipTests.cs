@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -27,6 +28,26 @@ public class RelationshipTests : SceneTest
 		
 		Assert.False(level.Relationship_Update(3, "bogus"));
 		Assert.Equal(new object[] {0.0, System.DBNull.Value, 0.0}, Relationship(3));
+	}
+
+	[Fact]
+	public void StartAndUpdateWorkOnALocaleWithADecimalComma()
+	{
+		CultureInfo previous = CultureInfo.CurrentCulture;
+		// Swedish writes 0.1 as 0,1 and -1 with a minus sign that SQL does not read.
+		CultureInfo.CurrentCulture = new CultureInfo("sv-SE");
+		try
+		{
+			level.Start();
+			
+			Assert.Equal(new object[] {0.1}, Rows("SELECT DISTINCT ramp FROM opinions").Select(r => r[0]));
+			Assert.True(level.Relationship_Update(2, "positive"));
+			Assert.Equal(-1.0, Relationship(2)[0]);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = previous;
+		}
 	}
 
 	[Fact]
