@@ -39,12 +39,10 @@ namespace UnityEngine
 	{
 		public string name;
 
-		// The copy is a new GameObject with the original's name and tag, placed at the position.
+		// The copy is a new GameObject named after the original, placed at the position.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = (GameObject) original;
-			GameObject copy = new GameObject(source.name + "(Clone)");
-			copy.tag = source.tag;
+			GameObject copy = new GameObject(original.name + "(Clone)");
 			copy.transform.position = position;
 			return copy;
 		}
