@@ -109,7 +109,7 @@ public class LevelSetup : MonoBehaviour
 		db.OpenDB("InteractionDB.sqdb");
 		// The table name is embedded with single quotes doubled so it stays one SQL string
 		// literal.
-		IDataReader reader = db.BasicQuery(((string) ((string) ("SELECT name FROM sqlite_master WHERE type='table' AND name='" + Convert.ToString(table).Replace("'", "''"))) + "'"), true);
+		IDataReader reader = db.BasicQuery("SELECT name FROM sqlite_master WHERE type='table' AND name='" + Convert.ToString(table).Replace("'", "''") + "'", true);
 		UnityScript.Lang.Array arr = new UnityScript.Lang.Array();
 		while (reader.Read())
 		{
@@ -136,7 +136,7 @@ public class LevelSetup : MonoBehaviour
 		db = new dbAccess();
 		db.OpenDB("InteractionDB.sqdb");
 		// This returns one row holding DBNull when the table is empty.
-		IDataReader reader = db.BasicQuery(((string) ((string) ((string) ("SELECT max(" + column) + ") FROM ") + table)), true);
+		IDataReader reader = db.BasicQuery("SELECT max(" + column + ") FROM " + table, true);
 		UnityScript.Lang.Array arr = new UnityScript.Lang.Array();
 		while (reader.Read())
 		{
@@ -188,7 +188,7 @@ public class LevelSetup : MonoBehaviour
 				
 				// Columns are positional and must match the characters schema order; the trailing
 				// 2 and 3 are tolerance_level and leeway.
-				UnityScript.Lang.Array insert = new UnityScript.Lang.Array(new object[] {((string) ((string) string.Empty + ID) + string.Empty), ((string) ((string) "'" + fn) + "'"), ((string) ((string) "'" + ln) + "'"), ((string) ((string) "'" + age) + "'"), ((string) ((string) "'" + gender) + "'"), "100", "null", "null", "null", "2", "3"});
+				UnityScript.Lang.Array insert = new UnityScript.Lang.Array(new object[] {string.Empty + ID, "'" + fn + "'", "'" + ln + "'", "'" + age + "'", "'" + gender + "'", "100", "null", "null", "null", "2", "3"});
 				db.InsertInto(table, insert);
 			}
 			
@@ -225,7 +225,7 @@ public class LevelSetup : MonoBehaviour
 			// index as written.
 			object id = new UnityScript.Lang.Array(new object[] {pairs[i]})[0];
 			object lastname = new UnityScript.Lang.Array(new object[] {pairs[i]})[1];
-			IDataReader reader2 = db.BasicQuery(((string) ((string) "SELECT character_ID FROM characters WHERE last_name='" + Convert.ToString(lastname).Replace("'", "''")) + "'"), true);
+			IDataReader reader2 = db.BasicQuery("SELECT character_ID FROM characters WHERE last_name='" + Convert.ToString(lastname).Replace("'", "''") + "'", true);
 			UnityScript.Lang.Array ids = new UnityScript.Lang.Array();
 			while (reader2.Read())
 			{
@@ -240,16 +240,16 @@ public class LevelSetup : MonoBehaviour
 				{
 					if (family_ids.Length > 0)
 					{
-						family_ids = ((string) family_ids + ((string) "," + ids[n]));
+						family_ids = family_ids + "," + ids[n];
 					}
 					else
 					{
-						family_ids = ((string) family_ids + ids[n]);
+						family_ids = family_ids + ids[n];
 					}
 				}
 			}
 			
-			db.BasicQuery(((string) ((string) ((string) ("UPDATE characters SET family='" + family_ids) + "' WHERE character_ID=") + id)), false);
+			db.BasicQuery("UPDATE characters SET family='" + family_ids + "' WHERE character_ID=" + id, false);
 		}
 		
 		db.CloseDB();
@@ -339,8 +339,8 @@ public class LevelSetup : MonoBehaviour
 				
 				// Value order must match the opinions columns: opinion_ID, character_ID, topic,
 				// likes, dislikes, ramp, tolerance, enjoyment.
-				string insert = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) string.Empty + max_int) + ", ") + id) + ", '") + topic) + "', '") + likes) + "', '") + dislikes) + "', ") + ramp.ToString(CultureInfo.InvariantCulture)) + ", ") + tolerance) + ", ") + enjoyment) + string.Empty);
-				db.BasicQuery(((string) ((string) "INSERT INTO opinions VALUES (" + insert) + ")"), false);
+				string insert = string.Empty + max_int + ", " + id + ", '" + topic + "', '" + likes + "', '" + dislikes + "', " + ramp.ToString(CultureInfo.InvariantCulture) + ", " + tolerance + ", " + enjoyment;
+				db.BasicQuery("INSERT INTO opinions VALUES (" + insert + ")", false);
 			}
 		}
 		
@@ -371,7 +371,7 @@ public class LevelSetup : MonoBehaviour
 			object id = ids[i];
 			// Every other character becomes an acquaintance; with 4 characters and 4 opinions each
 			// this gives 4*4*3 = 48 rows.
-			UnityScript.Lang.Array restIds = new UnityScript.Lang.Array((IEnumerable) ids);
+			UnityScript.Lang.Array restIds = new UnityScript.Lang.Array(ids);
 			restIds.Remove(id);
 			IDataReader opinions = db.BasicQuery("SELECT opinion_ID FROM opinions WHERE character_ID=" + ids[i], true);
 			UnityScript.Lang.Array opinionIds = new UnityScript.Lang.Array();
@@ -391,8 +391,8 @@ public class LevelSetup : MonoBehaviour
 					string latest_impact = "null";
 					int ticks = 0;
 					int aggravation = 0;
-					string insert = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) string.Empty + max_int) + ", ") + opinion) + ", ") + id) + ", ") + next) + ", ") + latest_impact) + ", ") + ticks) + ", ") + aggravation) + string.Empty);
-					db.BasicQuery(((string) ((string) "INSERT INTO relationships VALUES (" + insert) + ")"), false);
+					string insert = string.Empty + max_int + ", " + opinion + ", " + id + ", " + next + ", " + latest_impact + ", " + ticks + ", " + aggravation;
+					db.BasicQuery("INSERT INTO relationships VALUES (" + insert + ")", false);
 				}
 			}
 		}
@@ -437,7 +437,7 @@ public class LevelSetup : MonoBehaviour
 		// The aggravation term (ticks+sign) + abs(ticks+sign) is zero whenever the new tick count
 		// is zero or below, so only net-negative ticks add aggravation. Example with ticks 2, sign
 		// 1 and ramp 0.1: (3+3)*0.1 adds 0.6.
-		string setString = ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) ((string) "ticks = ticks + " + sign.ToString(CultureInfo.InvariantCulture)) + ", latest_impact = '") + impact) + "', aggravation = aggravation + ((ticks+") + sign.ToString(CultureInfo.InvariantCulture)) + "+abs(ticks+") + sign.ToString(CultureInfo.InvariantCulture)) + "))*(") + select) + "))");
+		string setString = "ticks = ticks + " + sign.ToString(CultureInfo.InvariantCulture) + ", latest_impact = '" + impact + "', aggravation = aggravation + ((ticks+" + sign.ToString(CultureInfo.InvariantCulture) + "+abs(ticks+" + sign.ToString(CultureInfo.InvariantCulture) + "))*(" + select + "))";
 		db.BasicQuery("UPDATE relationships SET " + setString + " WHERE relationship_ID = " + relationship_ID, false);
 		
 		db.CloseDB();
@@ -463,28 +463,28 @@ public class LevelSetup : MonoBehaviour
 			// A NULL column gives an empty split, so the list then starts with one empty entry.
 			if (RuntimeServices.EqualityOperator(characterData.GetValue(2), null))
 			{
-				allies = (UnityScript.Lang.Array) (System.Array) string.Empty.Split(","[0]);
+				allies = string.Empty.Split(',');
 			}
 			else
 			{
-				allies = (UnityScript.Lang.Array) (System.Array) characterData.GetValue(2).ToString().Split(","[0]);
+				allies = characterData.GetValue(2).ToString().Split(',');
 			}
 			
 			if (RuntimeServices.EqualityOperator(characterData.GetValue(3), null))
 			{
-				enemies = (UnityScript.Lang.Array) (System.Array) string.Empty.Split(","[0]);
+				enemies = string.Empty.Split(',');
 			}
 			else
 			{
-				enemies = (UnityScript.Lang.Array) (System.Array) characterData.GetValue(3).ToString().Split(","[0]);
+				enemies = characterData.GetValue(3).ToString().Split(',');
 			}
 		}
 		
 		// Gets aggravations modified by the tolerance and enjoyment ratings
 		string select1 = "SELECT tolerance FROM opinions WHERE opinion_ID = relationships.opinion_ID";
 		string select2 = "SELECT enjoyment FROM opinions WHERE opinion_ID = relationships.opinion_ID";
-		string select = ((string) ((string) ((string) ((string) ((string) "aggravation, (" + select1) + "), (") + select2) + ")"));
-		IDataReader result = db.BasicQuery(((string) ((string) ((string) ((string) ((string) ((string) ((string) "SELECT " + select) + " FROM relationships WHERE character_ID = ") + character_ID) + " AND aquaintance_ID = ") + aquaintance_ID) + "")), true);
+		string select = "aggravation, (" + select1 + "), (" + select2 + ")";
+		IDataReader result = db.BasicQuery("SELECT " + select + " FROM relationships WHERE character_ID = " + character_ID + " AND aquaintance_ID = " + aquaintance_ID, true);
 		
 		UnityScript.Lang.Array data = new UnityScript.Lang.Array();
 		while (result.Read())
@@ -558,8 +558,8 @@ public class LevelSetup : MonoBehaviour
 		
 		// The arrays are concatenated straight into the SQL text, so the stored form depends on
 		// how UnityScript Array converts to a string.
-		string new_alliances = ((string) ((string) ((string) ((string) "allies = '" + allies) + "', enemies = '") + enemies) + "'");
-		db.BasicQuery(((string) ((string) ((string) ("UPDATE characters SET " + new_alliances) + " WHERE character_ID = ") + character_ID)), false);
+		string new_alliances = "allies = '" + allies + "', enemies = '" + enemies + "'";
+		db.BasicQuery("UPDATE characters SET " + new_alliances + " WHERE character_ID = " + character_ID, false);
 		
 		db.CloseDB();
 	}
