@@ -293,48 +293,32 @@ public class LevelSetup : MonoBehaviour
 				if (RuntimeServices.EqualityOperator(topic, "race"))
 				{
 					UnityScript.Lang.Array likesdislikes = new UnityScript.Lang.Array(new string[]{"black", "white", "asian"});
-					object temp = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp is string)) temp = RuntimeServices.Coerce(temp, typeof(string)) as string;
-					likes = (string) temp;
+					likes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 					// The liked value is removed before the dislike is drawn, so likes and
 					// dislikes always differ.
 					likesdislikes.Remove(likes);
-					object temp2 = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp2 is string)) temp2 = RuntimeServices.Coerce(temp2, typeof(string)) as string;
-					dislikes = (string) temp2;
+					dislikes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 				}
 				else if (RuntimeServices.EqualityOperator(topic, "religion"))
 				{
 					UnityScript.Lang.Array likesdislikes = new UnityScript.Lang.Array(new string[]{"catholic", "muslim", "atheist"});
-					object temp = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp is string)) temp = RuntimeServices.Coerce(temp, typeof(string)) as string;
-					likes = (string) temp;
+					likes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 					likesdislikes.Remove(likes);
-					object temp2 = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp2 is string)) temp2 = RuntimeServices.Coerce(temp2, typeof(string)) as string;
-					dislikes = (string) temp2;
+					dislikes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 				}
 				else if (RuntimeServices.EqualityOperator(topic, "politics"))
 				{
 					UnityScript.Lang.Array likesdislikes = new UnityScript.Lang.Array(new string[]{"conservative", "liberal", "other"});
-					object temp = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp is string)) temp = RuntimeServices.Coerce(temp, typeof(string)) as string;
-					likes = (string) temp;
+					likes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 					likesdislikes.Remove(likes);
-					object temp2 = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp2 is string)) temp2 = RuntimeServices.Coerce(temp2, typeof(string)) as string;
-					dislikes = (string) temp2;
+					dislikes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 				}
 				else if (RuntimeServices.EqualityOperator(topic, "family"))
 				{
 					UnityScript.Lang.Array likesdislikes = new UnityScript.Lang.Array(new string[]{"yes", "no"});
-					object temp = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp is string)) temp = RuntimeServices.Coerce(temp, typeof(string)) as string;
-					likes = (string) temp;
+					likes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 					likesdislikes.Remove(likes);
-					object temp2 = likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
-					if (!(temp2 is string)) temp2 = RuntimeServices.Coerce(temp2, typeof(string)) as string;
-					dislikes = (string) temp2;
+					dislikes = (string) likesdislikes[UnityEngine.Random.Range(0, likesdislikes.length)];
 				}
 				
 				// Value order must match the opinions columns: opinion_ID, character_ID, topic,

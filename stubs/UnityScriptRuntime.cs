@@ -13,11 +13,6 @@ namespace Boo.Lang.Runtime
 			return object.Equals(lhs, rhs);
 		}
 
-		public static object Coerce(object value, Type toType)
-		{
-			return Convert.ChangeType(value, toType);
-		}
-
 		public static int UnboxInt32(object value)
 		{
 			return Convert.ToInt32(value);
