@@ -15,9 +15,4 @@ public class CameraControl : MonoBehaviour
 		transform.position = target.position + new Vector3(0, lift, distance);
 		transform.LookAt(target);
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }

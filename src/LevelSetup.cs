@@ -19,10 +19,6 @@ public class LevelSetup : MonoBehaviour
 	
 	public GameObject character_object;
 	
-	public LevelSetup()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// When the file exists, only the tables that are missing get created; otherwise all three
@@ -411,7 +407,7 @@ public class LevelSetup : MonoBehaviour
 		int character_ID = 0;
 		int aquaintance_ID = 0;
 		// If no row matches, both IDs stay 0 and Calculate_Favour is still run with them.
-		for ( ; result.Read(); )
+		while (result.Read())
 		{
 			character_ID = RuntimeServices.UnboxInt32(result.GetValue(0));
 			aquaintance_ID = RuntimeServices.UnboxInt32(result.GetValue(1));
@@ -595,9 +591,5 @@ public class LevelSetup : MonoBehaviour
 			character.tag = ids[i].ToString();
 			character.AddComponent("Character_Behaviour");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
