@@ -29,10 +29,6 @@ namespace UnityScript.Lang
 {
 	public class Array : ArrayList
 	{
-		public Array()
-		{
-		}
-
 		// A single item that is itself a collection (not a string) gives its elements.
 		public Array(params object[] items)
 		{
@@ -61,7 +57,7 @@ namespace UnityScript.Lang
 
 		public static implicit operator Array(System.Array items)
 		{
-			return new Array((object) items);
+			return new Array(items);
 		}
 
 		public override string ToString()
